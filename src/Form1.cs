@@ -1007,7 +1007,7 @@ namespace NorroTor
 
                             // Writing fills 5..95 percent. For example, 96 of 960 bytes gives 5 +
                             // 96 * 90 / 960 = 14.
-                            progress = (5 + tempInt * 90 / (int)mHexorBinFileInformation.uCodeFileSize);
+                            progress = (5 + ((int)mHexorBinFileInformation.uCodeFileSize - tempCount) * 90 / (int)mHexorBinFileInformation.uCodeFileSize);
                             UpdateProgressBar(progress);
                             // tickWriteFlash holds the last percent logged, so a log line appears
                             // only when the whole percent changes, not for every block.

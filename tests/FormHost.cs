@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -90,6 +91,32 @@ namespace NorroTor.Tests
                 Thread.Sleep(100);
             }
             throw new TimeoutException("no message box");
+        }
+
+        /// <summary>
+        /// Writes a firmware file into the temp folder and returns its path.
+        /// </summary>
+        public static string WriteFile(string name, byte[] data)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "NorroTor.Tests", name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, data);
+            return path;
+        }
+
+        public static byte[] Pattern(int size)
+        {
+            return Enumerable.Range(0, size).Select(i => (byte)(i * 7 + 3)).ToArray();
+        }
+
+        /// <summary>
+        /// One Intel HEX record with its checksum.
+        /// </summary>
+        public static string HexRecord(int type, int address, params byte[] data)
+        {
+            byte[] record = new byte[] { (byte)data.Length, (byte)(address >> 8), (byte)address, (byte)type }.Concat(data).ToArray();
+            byte checkSum = (byte)-record.Sum(b => b);
+            return ":" + BitConverter.ToString(record).Replace("-", "") + checkSum.ToString("X2") + "\r\n";
         }
 
         public void WaitFor(Func<bool> condition, int seconds)
