@@ -32,7 +32,8 @@ namespace NorroTor.Tests
             });
             mUiThread.SetApartmentState(ApartmentState.STA);
             mUiThread.Start();
-            Assert.True(shown.WaitOne(30000), "Form1 was not shown");
+            Assert.True(shown.WaitOne(30000), "Form1 was not shown; open: "
+                + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text)));
         }
 
         public T Control<T>(string name)
