@@ -101,7 +101,7 @@ namespace NorroTor
             //解析bin hex
             if (tempStr.Equals("hex"))
             {
-                if (ParseHexFiletoBin((string)filePath))
+                if (!ParseHexFiletoBin((string)filePath))
                 {
                     MessageBox.Show("解析Hex文件错误 ！");
                     return;
@@ -518,8 +518,7 @@ namespace NorroTor
 
                     case 0x01:
                         readEndLine = true;
-                        sr.Close();
-                        return false;
+                        break;
 
 
                     case 0x02:
@@ -677,6 +676,7 @@ namespace NorroTor
                 mTextStartAddr.Text = "0x" + string.Format("{0:X4}", mHexorBinFileInformation.uCodeFileStartAddr).PadLeft(4, '0');
                 mTextFilePath.Text = mHexorBinFileInformation.fileName;
                 mTextFileName.Text = mHexorBinFileInformation.filePath;
+                mRichTextBin.Clear();
                 
             }
         }

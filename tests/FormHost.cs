@@ -87,6 +87,10 @@ namespace NorroTor.Tests
                 {
                     string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
                     box.BeginInvoke((Action)(() => box.DialogResult = answer));
+                    while (!box.IsDisposed && box.Visible)
+                    {
+                        Thread.Sleep(20);
+                    }
                     return text;
                 }
                 Thread.Sleep(100);
