@@ -13,11 +13,6 @@ namespace NorroTor.Tests
             return host.Text("mRichTextBin").Replace("\r", "").Split(new[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
         }
 
-        private static bool IsOpen(FormHost host)
-        {
-            return (bool)typeof(Form1).GetField("mIsOpenFile", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(host.Form);
-        }
-
         [Fact]
         public void OpenBinShowsFactsAndDump()
         {
@@ -82,7 +77,7 @@ namespace NorroTor.Tests
                         Assert.Equal(message, FormHost.AnswerMessageBox(DialogResult.OK));
                     }
                     Assert.True(open.Wait(10000));
-                    Assert.False(IsOpen(host));
+                    Assert.False(host.Control<bool>("mIsOpenFile"));
                     Assert.Equal("", host.Text("mTextFileName"));
                 }
             }
