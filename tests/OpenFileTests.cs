@@ -1,6 +1,6 @@
 using System.Linq;
 using System.Text;
-using System.Threading.Tasks;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -71,12 +71,13 @@ namespace NorroTor.Tests
             {
                 using (FormHost host = new FormHost())
                 {
-                    Task open = Task.Run(() => host.Call("OpenBinorHexFile", broken[0]));
+                    Thread open = new Thread(() => host.Call("OpenBinorHexFile", broken[0]));
+                    open.Start();
                     foreach (string message in broken.Skip(1))
                     {
                         Assert.Equal(message, FormHost.AnswerMessageBox(DialogResult.OK));
                     }
-                    Assert.True(open.Wait(10000));
+                    Assert.True(open.Join(10000));
                     Assert.False(host.Control<bool>("mIsOpenFile"));
                     Assert.Equal("", host.Text("mTextFileName"));
                 }
