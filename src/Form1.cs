@@ -89,14 +89,16 @@ namespace NorroTor
         /// </summary>
         private void OpenBinorHexFile(object filePath)
         {
+            // A load that fails may already have changed the shared buffer and the file facts.
+            mIsOpenFile = false;
             // fileName receives the full path and filePath the bare name. ShowBinInformation maps
             // them to mTextFilePath and mTextFileName accordingly.
             mHexorBinFileInformation.fileName = Path.GetFullPath((string)filePath);
             mHexorBinFileInformation.filePath = System.IO.Path.GetFileNameWithoutExtension((string)filePath);
 
             // The extension is taken without its dot. Only lowercase "hex" selects the Hex parser;
-            // any other extension, including "HEX", is read as raw binary.
-            string tempStr = Path.GetExtension((string)filePath).Substring(1, Path.GetExtension((string)filePath).Length - 1);
+            // any other extension, including "HEX", or none, is read as raw binary.
+            string tempStr = Path.GetExtension((string)filePath).TrimStart('.');
 
             //解析bin hex
             if (tempStr.Equals("hex"))
@@ -310,7 +312,12 @@ namespace NorroTor
             }
             catch (IOException)
             {
-                fs.Close();
+                // fs is null when the file could not be opened.
+                if (fs != null)
+                {
+                    fs.Close();
+                }
+                return false;
             }
 
             //计算CheckSum
@@ -423,6 +430,7 @@ namespace NorroTor
             //没有读到结束段
             if (!readEndLine)
             {
+                sr.Close();
                 return false;
             }
             //得到Hex文件基本信息
@@ -433,6 +441,8 @@ namespace NorroTor
             // holding 16 bytes give 0x2000 = 8192 bytes.
             mHexorBinFileInformation.uCodeFileSize = endAddr - startAddr + endLen;
             mHexorBinFileInformation.cFileBuffer = mBinFileData;
+            // Gaps between records read as 0, not as the bytes of an earlier file.
+            Array.Clear(mBinFileData, 0, mBinFileData.Length);
 
             //创建Bin文件，保存数据
             byte checkSum = 0x00;
@@ -445,6 +455,7 @@ namespace NorroTor
             baseAddr = 0;
 
             sr.BaseStream.Seek(0, SeekOrigin.Begin);
+            sr.DiscardBufferedData();
             while (!readEndLine)
             {
                 tempBuf = sr.ReadLine();
@@ -956,8 +967,8 @@ namespace NorroTor
 
                         while (tempCount > 0)
                         {
-                            // Every block is sent as 0x30 = 48 bytes, including the last one.
-                            // tempCount is set to 0 there, so the loop ends after it.
+                            // Every block is sent as 0x30 = 48 bytes, but the last one holds only
+                            // the bytes left. tempCount is set to 0 there, so the loop ends after it.
                             if (tempCount >= 0x30)
                             {
                                 stepBytes = 0x30;
@@ -965,7 +976,7 @@ namespace NorroTor
                             }
                             else
                             {
-                                stepBytes = 0x30;
+                                stepBytes = (byte)tempCount;
                                 tempCount = 0;
                             }
                             for (tempAddr = 0; tempAddr < stepBytes; tempAddr++)

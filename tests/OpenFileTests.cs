@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -31,6 +32,9 @@ namespace NorroTor.Tests
                 Assert.StartsWith("00000000 :   " + data[0].ToString("X2") + " ", lines[0]);
                 Assert.StartsWith("00000020 :   ", lines[2]);
                 Assert.Equal(lines[0].IndexOf(" ;   "), lines[2].IndexOf(" ;   "));
+                // a file with no extension is read as a .bin
+                host.Call("OpenBinorHexFile", FormHost.WriteFile("noextension", data));
+                Assert.Equal("noextension", host.Text("mTextFileName"));
             }
         }
 
@@ -44,7 +48,7 @@ namespace NorroTor.Tests
                 string hex = FormHost.HexRecord(4, 0, 0x08, 0x00)
                     + FormHost.HexRecord(0, 0x0000, data.Take(16).ToArray())
                     + FormHost.HexRecord(0, 0x0010, data.Skip(16).ToArray())
-                    + FormHost.HexRecord(1, 0);
+                    + FormHost.HexRecord(1, 0) + "\r\n";
                 host.Call("OpenBinorHexFile", FormHost.WriteFile("second.hex", Encoding.ASCII.GetBytes(hex)));
                 Assert.Equal("0x8000000", host.Text("mTextStartAddr"));
                 Assert.Equal("0.24 K byte", host.Text("mTextFileSize"));
@@ -66,11 +70,15 @@ namespace NorroTor.Tests
                 new[] { FormHost.WriteFile("badsum.hex", Encoding.ASCII.GetBytes(badRecord + FormHost.HexRecord(1, 0))), "校验错误 !", "解析Hex文件错误 ！" },
                 new[] { FormHost.WriteFile("noend.hex", Encoding.ASCII.GetBytes(goodRecord)), "解析Hex文件错误 ！" },
                 new[] { FormHost.WriteFile("large.bin", new byte[2080769]), "文件太大 ！", "读取Bin文件错误 ！" },
+                new[] { FormHost.WriteFile("locked.bin", FormHost.Pattern(40)), "读取Bin文件错误 ！" },
             };
+            string good = FormHost.WriteFile("good.bin", FormHost.Pattern(40));
+            using (new FileStream(cases[3][0], FileMode.Open, FileAccess.Read, FileShare.None))
             foreach (string[] broken in cases)
             {
                 using (FormHost host = new FormHost())
                 {
+                    host.Call("OpenBinorHexFile", good);
                     Thread open = new Thread(() => host.Call("OpenBinorHexFile", broken[0]));
                     open.Start();
                     foreach (string message in broken.Skip(1))
@@ -79,7 +87,7 @@ namespace NorroTor.Tests
                     }
                     Assert.True(open.Join(10000));
                     Assert.False(host.Control<bool>("mIsOpenFile"));
-                    Assert.Equal("", host.Text("mTextFileName"));
+                    Assert.Equal("good", host.Text("mTextFileName"));
                 }
             }
         }

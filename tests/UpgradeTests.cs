@@ -61,6 +61,7 @@ namespace NorroTor.Tests
             using (FormHost host = Ready("M171", FormHost.WriteFile("small.bin", FormHost.Pattern(100))))
             {
                 UpgradeEnds(host);
+                Assert.Contains("Flash 已写入100 字节", host.Text("mTextLogcat"));
             }
         }
 
