@@ -25,6 +25,9 @@ namespace NorroTor.Tests
             ManualResetEvent shown = new ManualResetEvent(false);
             mUiThread = new Thread(() =>
             {
+                // As Program.Main does; this also connects to the display before GDI+ starts.
+                Application.EnableVisualStyles();
+                Application.SetCompatibleTextRenderingDefault(false);
                 Form = new Form1();
                 Form.Shown += delegate { shown.Set(); };
                 Application.Run(Form);
