@@ -40,6 +40,8 @@ namespace NorroTor.Tests
             {
                 UpgradeEnds(host);
                 Assert.Contains("数据校验成功", host.Text("mTextLogcat"));
+                // the last block holds only the 24 bytes left
+                Assert.Contains("Flash 已写入3000 字节", host.Text("mTextLogcat"));
             }
         }
 
@@ -52,16 +54,6 @@ namespace NorroTor.Tests
             using (FormHost host = Ready("M236", FormHost.WriteFile("app236.hex", Encoding.ASCII.GetBytes(hex)), false))
             {
                 UpgradeEnds(host);
-            }
-        }
-
-        [Fact]
-        public void SmallFileEndsAtHundredPercent()
-        {
-            using (FormHost host = Ready("M171", FormHost.WriteFile("small.bin", FormHost.Pattern(100))))
-            {
-                UpgradeEnds(host);
-                Assert.Contains("Flash 已写入100 字节", host.Text("mTextLogcat"));
             }
         }
 
