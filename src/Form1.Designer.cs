@@ -22,7 +22,7 @@ namespace NorroTor
             this.label1 = new System.Windows.Forms.Label();
             this.mBtnScanSerialPort = new TX.Framework.WindowUI.Controls.TXButton();
             this.mProgressBar = new System.Windows.Forms.ProgressBar();
-            this.mLabParcent = new System.Windows.Forms.Label();
+            this.mLabPercent = new System.Windows.Forms.Label();
             this.mTextFileName = new TX.Framework.WindowUI.Controls.TXTextBox();
             this.mTextFilePath = new TX.Framework.WindowUI.Controls.TXTextBox();
             this.mTextFileSize = new TX.Framework.WindowUI.Controls.TXTextBox();
@@ -126,18 +126,18 @@ namespace NorroTor
             this.mProgressBar.Size = new System.Drawing.Size(921, 18);
             this.mProgressBar.TabIndex = 1;
             // 
-            // mLabParcent
+            // mLabPercent
             // 
-            this.mLabParcent.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.mLabParcent.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(247)))), ((int)(((byte)(252)))));
-            this.mLabParcent.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.mLabParcent.ForeColor = System.Drawing.Color.Firebrick;
-            this.mLabParcent.Location = new System.Drawing.Point(931, 596);
-            this.mLabParcent.Name = "mLabParcent";
-            this.mLabParcent.Size = new System.Drawing.Size(43, 19);
-            this.mLabParcent.TabIndex = 2;
-            this.mLabParcent.Text = "0%";
-            this.mLabParcent.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.mLabPercent.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.mLabPercent.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(247)))), ((int)(((byte)(252)))));
+            this.mLabPercent.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.mLabPercent.ForeColor = System.Drawing.Color.Firebrick;
+            this.mLabPercent.Location = new System.Drawing.Point(931, 596);
+            this.mLabPercent.Name = "mLabPercent";
+            this.mLabPercent.Size = new System.Drawing.Size(43, 19);
+            this.mLabPercent.TabIndex = 2;
+            this.mLabPercent.Text = "0%";
+            this.mLabPercent.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // mTextFileName
             // 
@@ -453,7 +453,7 @@ namespace NorroTor
             this.Controls.Add(this.txGroupBox1);
             this.Controls.Add(this.txGroupBox3);
             this.Controls.Add(this.txGroupBox2);
-            this.Controls.Add(this.mLabParcent);
+            this.Controls.Add(this.mLabPercent);
             this.Controls.Add(this.mProgressBar);
             this.Controls.Add(this.mUartGroup);
             this.CornerRadius = 10;
@@ -480,7 +480,7 @@ namespace NorroTor
         private TX.Framework.WindowUI.Controls.TXGroupBox mUartGroup;
         private TX.Framework.WindowUI.Controls.TXButton mBtnScanSerialPort;
         private System.Windows.Forms.ProgressBar mProgressBar;
-        private System.Windows.Forms.Label mLabParcent;
+        private System.Windows.Forms.Label mLabPercent;
         private TX.Framework.WindowUI.Controls.TXTextBox mTextFileName;
         private TX.Framework.WindowUI.Controls.TXTextBox mTextFilePath;
         private TX.Framework.WindowUI.Controls.TXTextBox mTextFileSize;

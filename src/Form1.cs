@@ -50,7 +50,7 @@ namespace NorroTor
         private void Form1_Load(object sender, EventArgs e)
         {
             base.SetCloseNoticeBeforeClose("确认要关闭程序吗？", this);
-            this.mLabParcent.Visible = false;
+            this.mLabPercent.Visible = false;
             this.mProgressBar.Visible = false;
             // Port controls start disabled and are enabled only for models mapped to 171 in
             // mComModuleList_SelectedIndexChanged.
@@ -114,7 +114,7 @@ namespace NorroTor
             }
             else
             {
-                if (GetBinFileAtribute((string)filePath) == false)
+                if (GetBinFileAttribute((string)filePath) == false)
                 {
                     MessageBox.Show("读取Bin文件错误 ！");
                     return;
@@ -155,21 +155,21 @@ namespace NorroTor
             uint i = 0, j = 0, k = 0;
             byte[] tempStr = new byte[2];
             string tempAppend = "";
-            string lineDate = "";
+            string lineData = "";
             string dataBuf = "";
             string asciiBuf = "";
-            string fistLine = "";
+            string firstLine = "";
             string lastLine = "";
 
             j = hexorBinFileInformation.uCodeFileStartAddr;
             // Each line starts with an 8-digit hex address. For example, start 0x8000 gives
             // "00008000 :   ".
-            fistLine = string.Format("{0:X}", j).PadLeft(8, '0') + " :   ";
+            firstLine = string.Format("{0:X}", j).PadLeft(8, '0') + " :   ";
             lastLine = " ;   ";
             //显示文件内容
             for (k = 0; k < hexorBinFileInformation.uCodeFileSize; k++)
             {
-                lineDate = string.Format("{0:X}", hexorBinFileInformation.cFileBuffer[k]).PadLeft(2, '0') + " ";
+                lineData = string.Format("{0:X}", hexorBinFileInformation.cFileBuffer[k]).PadLeft(2, '0') + " ";
 
                 // Only printable ASCII 0x20..0x7E is shown as itself. Everything else shows as
                 // '.'.
@@ -183,7 +183,7 @@ namespace NorroTor
                     tempStr[1] = 0;
                     asciiBuf = Encoding.ASCII.GetString(tempStr, 0, 1);
                 }
-                dataBuf += lineDate;
+                dataBuf += lineData;
                 lastLine += asciiBuf;
 
                 // A line is emitted after every 16th byte and after the last byte, so a file whose
@@ -192,7 +192,7 @@ namespace NorroTor
                 {
                     if (((k + 1) % 16) == 0)
                     {
-                        tempAppend = tempAppend + fistLine + dataBuf + lastLine + "\r\n";
+                        tempAppend = tempAppend + firstLine + dataBuf + lastLine + "\r\n";
                         i = i + 1;
                     }
                     else
@@ -201,19 +201,19 @@ namespace NorroTor
                         // byte to keep the ASCII column aligned. For example, size 20 leaves 4
                         // bytes on the last line and 12 blanks. Using size % 16 relies on lines
                         // starting at offset 0.
-                        tempAppend = tempAppend + fistLine + dataBuf + CreateBlank(16 - (int)(hexorBinFileInformation.uCodeFileSize % 16)) + lastLine + "\r\n";
+                        tempAppend = tempAppend + firstLine + dataBuf + CreateBlank(16 - (int)(hexorBinFileInformation.uCodeFileSize % 16)) + lastLine + "\r\n";
                         i = i + 1;
                     }
                     dataBuf = "";
                     lastLine = "";
-                    fistLine = "";
+                    firstLine = "";
                     // The next line's address is the start address plus the bytes shown so far.
-                    fistLine = string.Format("{0:X}", j + k + 1).PadLeft(8, '0') + " :   ";
+                    firstLine = string.Format("{0:X}", j + k + 1).PadLeft(8, '0') + " :   ";
                     lastLine = " ;   ";
                 }
                 // This runs for every byte but has text only at a line end. Each call still goes
-                // through AppendTestBin on the UI thread.
-                AppendTestBin(tempAppend);
+                // through AppendTextBin on the UI thread.
+                AppendTextBin(tempAppend);
                 tempAppend = "";
             }
         }
@@ -226,14 +226,14 @@ namespace NorroTor
         /// <returns></returns>
         private string CreateBlank(int num)
         {
-            string string_return = "";
+            string blanks = "";
             for (int i = 0; i < num; i++)
             {
                 // Three spaces per blank match the width of one "XX " byte column.
-                string_return = string_return + "   ";
+                blanks = blanks + "   ";
             }
 
-            return string_return;
+            return blanks;
         }
 
 
@@ -241,11 +241,11 @@ namespace NorroTor
         /// Append bintext to rich text
         /// </summary>
         /// <param name="appendString"></param>
-        private void AppendTestBin(string appendString)
+        private void AppendTextBin(string appendString)
         {
             if (InvokeRequired)
             {
-                DelegateAppendTextBin e = new DelegateAppendTextBin(AppendTestBin);
+                DelegateAppendTextBin e = new DelegateAppendTextBin(AppendTextBin);
                 Invoke(e, new object[] { appendString });
             }
             else
@@ -261,7 +261,7 @@ namespace NorroTor
         /// </summary>
         /// <param name="filePath"></param>
         /// <returns></returns>
-        private bool GetBinFileAtribute(string filePath)
+        private bool GetBinFileAttribute(string filePath)
         {
             uint iBytesCount = 0;
             uint tempCheckSum = 0;
@@ -566,15 +566,15 @@ namespace NorroTor
         private uint HexStringtoDec(char[] charData, int start, int len)
         {
             uint result = 0;
-            uint indes = 0;
+            uint index = 0;
             string srcString = "";
 
 
             // A line shorter than start + len throws IndexOutOfRangeException from this array
             // access.
-            for (indes = 0; indes < len; indes++)
+            for (index = 0; index < len; index++)
             {
-                srcString = srcString + charData[start + indes].ToString();
+                srcString = srcString + charData[start + index].ToString();
             }
 
             string[] strArray = Util.StringToStringArray(srcString, 2);
@@ -658,8 +658,8 @@ namespace NorroTor
 
             // Parsing runs off the UI thread. Every UI update from it goes through the
             // InvokeRequired helpers.
-            Thread th3 = new Thread(new ParameterizedThreadStart(OpenBinorHexFile));
-            th3.Start(dlg.FileName);
+            Thread openFileThread = new Thread(new ParameterizedThreadStart(OpenBinorHexFile));
+            openFileThread.Start(dlg.FileName);
         }
 
         #endregion
@@ -757,7 +757,7 @@ namespace NorroTor
                     Thread startThread = new Thread(new ThreadStart(StartICPThread));
                     startThread.Start();
                     mProgressBar.Visible = true;
-                    mLabParcent.Visible = true;
+                    mLabPercent.Visible = true;
                     // This is set inside the lock taken at the top of the handler. The worker's
                     // first stop check takes the same lock, so it cannot read the flag before this
                     // line has run.
@@ -776,7 +776,7 @@ namespace NorroTor
                     mStopScan = false;
                     mBtnStartICP.Text = "开始升级";
                     mProgressBar.Visible = false;
-                    mLabParcent.Visible = false;
+                    mLabPercent.Visible = false;
                     mBtnStartICP.ForeColor = Color.SteelBlue;
                     mBtnOpenFile.Enabled = true;
                 }
@@ -931,7 +931,7 @@ namespace NorroTor
                     }
 
                     WriteLogcat("正在擦除Flash, 请稍等 ... ... ", 0);
-                    int tickEarseFlash = Environment.TickCount;
+                    int tickEraseFlash = Environment.TickCount;
                     retCmd = UartProtocolHelper.EarseFlashApp(0x00);
                     if (retCmd != 0)
                     {
@@ -947,7 +947,7 @@ namespace NorroTor
                     }
                     else
                     {
-                        tempStr = "擦除App 成功, 耗时时间 = " + (Environment.TickCount - tickEarseFlash) + " 毫秒... ...";
+                        tempStr = "擦除App 成功, 耗时时间 = " + (Environment.TickCount - tickEraseFlash) + " 毫秒... ...";
                         WriteLogcat(tempStr, 0);
 
 
@@ -1211,7 +1211,7 @@ namespace NorroTor
                         return;
                     }
                 }
-                DisplayScanTextDeletegate e = new DisplayScanTextDeletegate(DisplayScanText);
+                DisplayScanTextDelegate e = new DisplayScanTextDelegate(DisplayScanText);
                 Invoke(e, new object[] { });
                 return;
             }
@@ -1244,7 +1244,7 @@ namespace NorroTor
             }
         }
 
-        private delegate void DisplayScanTextDeletegate();
+        private delegate void DisplayScanTextDelegate();
 
         /// <summary>
         /// 升级数据，校验和
@@ -1276,8 +1276,8 @@ namespace NorroTor
         /// <summary>
         /// 更新进度条
         /// </summary>
-        /// <param name="postion"></param>
-        private void UpdateProgressBar(int postion)
+        /// <param name="position"></param>
+        private void UpdateProgressBar(int position)
         {
             if (InvokeRequired)
             {
@@ -1290,16 +1290,16 @@ namespace NorroTor
                     }
                 }
                 DelegateUpdateProgressbar e = new DelegateUpdateProgressbar(UpdateProgressBar);
-                Invoke(e, new object[] { postion });
+                Invoke(e, new object[] { position });
                 return;
             }
             // ProgressBar.Value throws ArgumentOutOfRangeException outside Minimum..Maximum, so
             // callers must pass 0..100.
-            this.mProgressBar.Value = postion;
-            this.mLabParcent.Text = postion.ToString() + "%";
+            this.mProgressBar.Value = position;
+            this.mLabPercent.Text = position.ToString() + "%";
         }
 
-        private delegate void DelegateUpdateProgressbar(int postion);
+        private delegate void DelegateUpdateProgressbar(int position);
 
         /// <summary>
         /// 输出日志
@@ -1317,7 +1317,7 @@ namespace NorroTor
                         return;
                     }
                 }
-                DelegateWriteLogat e = new DelegateWriteLogat(WriteLogcat);
+                DelegateWriteLogcat e = new DelegateWriteLogcat(WriteLogcat);
                 Invoke(e, new object[] { strLogcat, flag });
                 return;
             }
@@ -1333,7 +1333,7 @@ namespace NorroTor
             }
         }
 
-        private delegate void DelegateWriteLogat(string strLogcat, int flag);
+        private delegate void DelegateWriteLogcat(string strLogcat, int flag);
         #endregion
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
@@ -1352,10 +1352,10 @@ namespace NorroTor
 
         private void mComModuleList_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string raderType = mComModuleList.Text;
+            string readerType = mComModuleList.Text;
 
             // A model missing from this switch leaves mReaderType at its previous value.
-            switch (raderType)
+            switch (readerType)
             {
                 case "M159":
                 case "M161":

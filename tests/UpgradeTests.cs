@@ -29,7 +29,7 @@ namespace NorroTor.Tests
             host.Click("mBtnStartICP");
             host.WaitFor(() => host.Text("mTextLogcat").Contains("跳转App 成功, 升级结束"), 60);
             host.WaitFor(() => host.Text("mBtnStartICP") == "开始升级", 10);
-            Assert.Equal("100%", host.Text("mLabParcent"));
+            Assert.Equal("100%", host.Text("mLabPercent"));
             Assert.StartsWith("升级共计耗时", host.Text("mTextLogcat").Split('\n').Last());
         }
 
