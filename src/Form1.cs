@@ -340,7 +340,7 @@ namespace NorroTor
             bool firstReadLine = true;
             int addrMode = 0;
             uint tempLen = 0;
-            uint codeLen = 0;
+            uint codeAddr = 0;
             uint codeType = 0;
             uint baseAddr = 0;
             uint startAddr = 0;
@@ -368,10 +368,9 @@ namespace NorroTor
                     break;
                 }
                 // Record layout is ":LLAAAATT" followed by data: length at char 1, 16-bit address
-                // at char 3, type at char 7, data from char 9. codeLen holds the address, not a
-                // length.
+                // at char 3, type at char 7, data from char 9.
                 tempLen = HexStringtoDec(ptChar, 1, 2);
-                codeLen = HexStringtoDec(ptChar, 3, 4);
+                codeAddr = HexStringtoDec(ptChar, 3, 4);
                 codeType = HexStringtoDec(ptChar, 7, 2);
 
                 switch (codeType)
@@ -383,28 +382,28 @@ namespace NorroTor
                             // Type 02 (extended segment address) shifts the base left 4 bits. Type
                             // 04 (extended linear address) shifts it left 16 bits. For example,
                             // base 0x0800 with record address 0x1000 under 04 gives 0x08001000.
-                            codeLen = (baseAddr << 4) + codeLen;
+                            codeAddr = (baseAddr << 4) + codeAddr;
                         }
                         if (addrMode == 0x04)
                         {
-                            codeLen = (baseAddr << 16) + codeLen;
+                            codeAddr = (baseAddr << 16) + codeAddr;
                         }
                         // The first data record seeds both bounds, so a single-record file gets
                         // size equal to its own length.
                         if (firstReadLine)
                         {
                             firstReadLine = false;
-                            startAddr = codeLen;
-                            endAddr = codeLen;
+                            startAddr = codeAddr;
+                            endAddr = codeAddr;
                             endLen = tempLen;
                         }
-                        if (codeLen < startAddr)
+                        if (codeAddr < startAddr)
                         {
-                            startAddr = codeLen;
+                            startAddr = codeAddr;
                         }
-                        if (codeLen > endAddr)
+                        if (codeAddr > endAddr)
                         {
-                            endAddr = codeLen;
+                            endAddr = codeAddr;
                             endLen = tempLen;
                         }
                         break;
@@ -446,7 +445,7 @@ namespace NorroTor
 
             //创建Bin文件，保存数据
             byte checkSum = 0x00;
-            byte recordLen = 0x00;
+            byte recordCheckSum = 0x00;
 
             // The first pass left addrMode and baseAddr at their last values, so they are reset
             // before the second pass replays the records from the top.
@@ -469,7 +468,7 @@ namespace NorroTor
                     break;
                 }
                 tempLen = HexStringtoDec(ptChar, 1, 2);
-                codeLen = HexStringtoDec(ptChar, 3, 4);
+                codeAddr = HexStringtoDec(ptChar, 3, 4);
                 codeType = HexStringtoDec(ptChar, 7, 2);
                 switch (codeType)
                 {
@@ -478,19 +477,19 @@ namespace NorroTor
                         // before the address is widened by the segment or linear base below.
                         // Moving this after the base addition would change the result for every
                         // file that has an 02 or 04 record.
-                        checkSum = (byte)((byte)tempLen + (byte)(codeLen >> 8) + (byte)(codeLen) + (byte)(codeType));
+                        checkSum = (byte)((byte)tempLen + (byte)(codeAddr >> 8) + (byte)(codeAddr) + (byte)(codeType));
                         if (addrMode == 0x02)
                         {
-                            codeLen = (baseAddr << 4) + codeLen;
+                            codeAddr = (baseAddr << 4) + codeAddr;
                         }
                         if (addrMode == 0x04)
                         {
-                            codeLen = (baseAddr << 16) + codeLen;
+                            codeAddr = (baseAddr << 16) + codeAddr;
                         }
                         // Offsets are taken relative to the lowest address found in the first
                         // pass. Any record reaching past MAX_BIN_FILE_SIZE from there rejects the
                         // whole file.
-                        if (((codeLen - startAddr) >= MAX_BIN_FILE_SIZE) || ((codeLen - startAddr + tempLen) > MAX_BIN_FILE_SIZE))
+                        if (((codeAddr - startAddr) >= MAX_BIN_FILE_SIZE) || ((codeAddr - startAddr + tempLen) > MAX_BIN_FILE_SIZE))
                         {
                             sr.Close();
                             fs.Close();
@@ -499,26 +498,24 @@ namespace NorroTor
 
                         //写数据;
                         byte dataByte = 0;
-                        uint iCount = 0;
                         uint index = 0;
                         int tempIndex = 9;
 
-                        iCount = tempLen;
-                        for (index = 0; index < iCount; index++)
+                        for (index = 0; index < tempLen; index++)
                         {
                             dataByte = (byte)HexStringtoDec(ptChar, tempIndex, 2);
                             //写到文件中
-                            mBinFileData[codeLen - startAddr] = dataByte;
+                            mBinFileData[codeAddr - startAddr] = dataByte;
                             //计算校验值
                             checkSum += dataByte;
-                            codeLen = codeLen + 1;
+                            codeAddr = codeAddr + 1;
                             tempIndex = tempIndex + 2;
                         }
                         //计算校验码
                         checkSum = (byte)(-checkSum);
                         //得到hex的校验码
-                        recordLen = (byte)HexStringtoDec(ptChar, tempIndex, 2);
-                        if (recordLen != checkSum)
+                        recordCheckSum = (byte)HexStringtoDec(ptChar, tempIndex, 2);
+                        if (recordCheckSum != checkSum)
                         {
                             MessageBox.Show("校验错误 !");
                             sr.Close();
