@@ -91,10 +91,8 @@ namespace NorroTor
         {
             // A load that fails may already have changed the shared buffer and the file facts.
             mIsOpenFile = false;
-            // fileName receives the full path and filePath the bare name. ShowBinInformation maps
-            // them to mTextFilePath and mTextFileName accordingly.
-            mHexorBinFileInformation.fileName = Path.GetFullPath((string)filePath);
-            mHexorBinFileInformation.filePath = System.IO.Path.GetFileNameWithoutExtension((string)filePath);
+            mHexorBinFileInformation.filePath = Path.GetFullPath((string)filePath);
+            mHexorBinFileInformation.fileName = System.IO.Path.GetFileNameWithoutExtension((string)filePath);
 
             // The extension is taken without its dot. Only lowercase "hex" selects the Hex parser;
             // any other extension, including "HEX", or none, is read as raw binary.
@@ -141,8 +139,8 @@ namespace NorroTor
             /// copy.
             /// </summary>
             public byte[] cFileBuffer;//文件数据；
-            public string fileName;//File name；
             public string filePath;//File path;
+            public string fileName;//File name；
         }
 
         /// <summary>
@@ -682,8 +680,8 @@ namespace NorroTor
                 // as "0x1F4A0".
                 mTextCheckSum.Text = "0x" + string.Format("{0:X4}", mHexorBinFileInformation.uCodeFileCheckSum).PadLeft(4, '0');
                 mTextStartAddr.Text = "0x" + string.Format("{0:X4}", mHexorBinFileInformation.uCodeFileStartAddr).PadLeft(4, '0');
-                mTextFilePath.Text = mHexorBinFileInformation.fileName;
-                mTextFileName.Text = mHexorBinFileInformation.filePath;
+                mTextFilePath.Text = mHexorBinFileInformation.filePath;
+                mTextFileName.Text = mHexorBinFileInformation.fileName;
                 mRichTextBin.Clear();
                 
             }
