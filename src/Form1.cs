@@ -31,7 +31,7 @@ namespace NorroTor
         /// True while an upgrade thread is running. It is read and written only under mLockObject,
         /// and the worker polls it to know when to give up.
         /// </summary>
-        private static bool mStopScan = false;
+        private static bool mIsUpgrading = false;
 
         public Form1()
         {
@@ -700,7 +700,7 @@ namespace NorroTor
         {
             lock (this.mLockObject)
             {
-                if (!mStopScan)
+                if (!mIsUpgrading)
                 {
                     if (!this.mIsOpenFile)
                     {
@@ -756,7 +756,7 @@ namespace NorroTor
                     // This is set inside the lock taken at the top of the handler. The worker's
                     // first stop check takes the same lock, so it cannot read the flag before this
                     // line has run.
-                    mStopScan = true;
+                    mIsUpgrading = true;
                     mBtnStartICP.Text = "停止";
                     mBtnStartICP.ForeColor = Color.Red;
                     // Opening a file is disabled while writing, so the shared buffer is not
@@ -768,7 +768,7 @@ namespace NorroTor
                 {
                     // Clearing the flag only asks the worker to stop at its next check.
                     // ProcessStopICP then restores the rest of the UI and ends communication.
-                    mStopScan = false;
+                    mIsUpgrading = false;
                     mBtnStartICP.Text = "开始升级";
                     mProgressBar.Visible = false;
                     mLabPercent.Visible = false;
@@ -824,7 +824,7 @@ namespace NorroTor
                         }
                         lock (this.mLockObject)
                         {
-                            if (!mStopScan)
+                            if (!mIsUpgrading)
                             {
                                 WriteLogcat("停止扫描 ... ...", 1);
                                 UartProtocolHelper.DeviceExitCommunicate();
@@ -860,7 +860,7 @@ namespace NorroTor
 
                         lock (this.mLockObject)
                         {
-                            if (!mStopScan)
+                            if (!mIsUpgrading)
                             {
                                 WriteLogcat("停止扫描 ... ...", 1);
                                 UartProtocolHelper.DeviceExitCommunicate();
@@ -918,7 +918,7 @@ namespace NorroTor
                     WriteLogcat("正在擦除Flash ... ... ", 0);
                     lock (this.mLockObject)
                     {
-                        if (!mStopScan)
+                        if (!mIsUpgrading)
                         {
                             UartProtocolHelper.DeviceExitCommunicate();
                             return;
@@ -1026,7 +1026,7 @@ namespace NorroTor
 
                             lock (this.mLockObject)
                             {
-                                if (!mStopScan)
+                                if (!mIsUpgrading)
                                 {
                                     UartProtocolHelper.DeviceExitCommunicate();
                                     return;
@@ -1090,7 +1090,7 @@ namespace NorroTor
                                 //
                                 lock (this.mLockObject)
                                 {
-                                    if (!mStopScan)
+                                    if (!mIsUpgrading)
                                     {
                                         UartProtocolHelper.DeviceExitCommunicate();
                                         return;
@@ -1161,7 +1161,7 @@ namespace NorroTor
 
             lock (this.mLockObject)
             {
-                mStopScan = false;
+                mIsUpgrading = false;
                 mBtnOpenFile.Enabled = true;
                 mBtnStartICP.ForeColor = Color.SteelBlue;
                 mBtnStartICP.Text = "开始升级";
@@ -1338,7 +1338,7 @@ namespace NorroTor
                 // Clearing the flag makes the worker return at its next check. The sleep only
                 // gives it time to get there. It does not wait for the thread, and a worker
                 // blocked inside a device call can still be running.
-                mStopScan = false;
+                mIsUpgrading = false;
                 this.mIsClosing = true;
             }
             //等待线程退出
