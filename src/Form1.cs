@@ -77,7 +77,7 @@ namespace NorroTor
             // controls for the first model. This list and the switch in
             // mComModuleList_SelectedIndexChanged must name the same models.
             mComModuleList.SelectedIndex = 0;
-            this.Text = NorroTor.Properties.Resources.mSoftName + " " + NorroTor.Properties.Resources.mVersion;
+            this.Text = Resources.mSoftName + " " + Resources.mVersion;
 
             base.Waiting(delegate() { Thread.Sleep(789); });
             mRProgressBar.Hide();
@@ -92,14 +92,14 @@ namespace NorroTor
             // A load that fails may already have changed the shared buffer and the file facts.
             mIsOpenFile = false;
             mHexorBinFileInformation.filePath = Path.GetFullPath((string)filePath);
-            mHexorBinFileInformation.fileName = System.IO.Path.GetFileNameWithoutExtension((string)filePath);
+            mHexorBinFileInformation.fileName = Path.GetFileNameWithoutExtension((string)filePath);
 
             // The extension is taken without its dot. Only lowercase "hex" selects the Hex parser;
             // any other extension, including "HEX", or none, is read as raw binary.
-            string tempStr = Path.GetExtension((string)filePath).TrimStart('.');
+            string extension = Path.GetExtension((string)filePath).TrimStart('.');
 
             //解析bin hex
-            if (tempStr.Equals("hex"))
+            if (extension.Equals("hex"))
             {
                 if (!ParseHexFiletoBin((string)filePath))
                 {
@@ -203,8 +203,6 @@ namespace NorroTor
                         i = i + 1;
                     }
                     dataBuf = "";
-                    lastLine = "";
-                    firstLine = "";
                     // The next line's address is the start address plus the bytes shown so far.
                     firstLine = string.Format("{0:X}", j + k + 1).PadLeft(8, '0') + " :   ";
                     lastLine = " ;   ";
@@ -262,7 +260,6 @@ namespace NorroTor
         private bool GetBinFileAttribute(string filePath)
         {
             uint iBytesCount = 0;
-            uint tempCheckSum = 0;
             FileStream fs = null;
 
             //清除文件信息
@@ -319,8 +316,7 @@ namespace NorroTor
             }
 
             //计算CheckSum
-            tempCheckSum = CheckSum(mBinFileData, 0, iBytesCount);
-            mHexorBinFileInformation.uCodeFileCheckSum = tempCheckSum;
+            mHexorBinFileInformation.uCodeFileCheckSum = CheckSum(mBinFileData, 0, iBytesCount);
             fs.Close();
             return true;
         }
@@ -599,7 +595,6 @@ namespace NorroTor
         {
             uint locLoop = 0;
             uint checkSum = 0;
-            checkSum = 0;
             // A 32-bit sum that wraps modulo 2^32. At the maximum size, 2080768 * 255 = 530595840,
             // so it cannot wrap for a file that passes the size check.
             for (locLoop = 0; locLoop < length; locLoop++)
@@ -1044,15 +1039,14 @@ namespace NorroTor
                         //4、校验Flash
                         //
                         //1处理验证数据
-                        byte[] mDataCheckBuf = new byte[mHexorBinFileInformation.uCodeFileSize + 512];
+                        byte[] dataCheckBuf = new byte[mHexorBinFileInformation.uCodeFileSize + 512];
 
                         for (tempAddr = 0; tempAddr < mHexorBinFileInformation.uCodeFileSize; tempAddr++)
                         {
-                            mDataCheckBuf[tempAddr] = (byte)(mBinFileData[tempAddr] ^ 0x86);
+                            dataCheckBuf[tempAddr] = (byte)(mBinFileData[tempAddr] ^ 0x86);
                         }
 
-                        uint tempCheckSum = 0;
-                        tempCheckSum = CheckSumData(mDataCheckBuf, mHexorBinFileInformation.uCodeFileSize);
+                        uint tempCheckSum = CheckSumData(dataCheckBuf, mHexorBinFileInformation.uCodeFileSize);
                         switch (mReaderType)
                         {
                             case 171:
@@ -1258,7 +1252,6 @@ namespace NorroTor
             }
 
             //计算校验值
-            checkSum = 0;
             for (index = 0; index < length; index++)
             {
                 // Same sum as CheckSum, starting at index 0. A null buffer yields 0 instead of
